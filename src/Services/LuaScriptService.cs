@@ -83,7 +83,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
                 // Every quote is stripped from the value. Build adds quotes back only when Type is
                 // String.
                 innerCommand.Value = parts[1].Trim().Replace("\"", string.Empty);
-                innerCommand.Type = parts[1].StartsWith("\"") ? LuaObjectType.String : LuaObjectType.Numeral;
+                innerCommand.Type = parts[1].Trim().StartsWith("\"") ? LuaObjectType.String : LuaObjectType.Numeral;
             }
 
             components.Add(innerCommand);
@@ -112,7 +112,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
             if (parts.Length > 1)
             {
                 innerCommand.Value = parts[1].Trim().Replace("\"", string.Empty);
-                innerCommand.Type = parts[1].StartsWith("\"") ? LuaObjectType.String : LuaObjectType.Numeral;
+                innerCommand.Type = parts[1].Trim().StartsWith("\"") ? LuaObjectType.String : LuaObjectType.Numeral;
             }
 
             components.Add(innerCommand);
@@ -213,8 +213,8 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
             var op = expr.Extract(exprParts[0], exprParts[1]);
             var condition = new LuaConditionCommmand
             {
-                LeftSide = LuaArgument.CreateFromString(exprParts[0]),
-                RightSide = LuaArgument.CreateFromString(exprParts[1]),
+                LeftSide = LuaArgument.CreateFromString(exprParts[0].Trim()),
+                RightSide = LuaArgument.CreateFromString(exprParts[1].Trim()),
                 Operator = op,
                 RawLine = ifLine
             };

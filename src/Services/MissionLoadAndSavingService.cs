@@ -126,13 +126,13 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
         }
 
         /// <summary>
-        /// Only CreationType.Default is handled. Other values do nothing.
+        /// Only CreationType.Script is handled. Other values do nothing.
         /// </summary>
         private void CreateMission(CreationType missionType)
         {
             switch (missionType)
             {
-                case CreationType.Default:
+                case CreationType.Script:
                     var dialog = new SaveFileDialog
                     {
                         Filter = "Mission file (*.xml)|*.xml",
