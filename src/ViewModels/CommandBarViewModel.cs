@@ -43,6 +43,7 @@ namespace NeocronSuite.Plugins.MissionEditor.ViewModels
         {
             var enddialog = new Enddialog { ParentCommand = SelectedCommand };
             this.selectedNode.Commands.Add(enddialog);
+            this.UpdateAllowedCommands();
         }
         private void AddSay()
         {
@@ -55,6 +56,7 @@ namespace NeocronSuite.Plugins.MissionEditor.ViewModels
                 var say = new Say { ParentCommand = SelectedCommand };
                 this.selectedNode.Commands.Add(say);
             }
+            this.UpdateAllowedCommands();
         }
 
         private bool CanAddAnswer()

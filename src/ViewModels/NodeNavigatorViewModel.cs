@@ -94,6 +94,7 @@ namespace NeocronSuite.Plugins.MissionEditor.ViewModels
 
             Nodes.Insert(index, newNode);
             UpdateNodePositions();
+            DeleteNodeCommand.RaiseCanExecuteChanged();
         }
 
         /// <summary>
