@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text;
 using NeocronSuite.Plugins.MissionEditor.Services;
 using Prism.Events;
 using Xunit;
@@ -61,6 +63,36 @@ namespace NeocronSuite.Plugins.MissionEditor.Tests
                 "");
             Assert.Equal(expected, built);
             Assert.Null(service.ImportLuaScriptFile(file + ".missing"));
+        }
+
+        [Fact]
+        public void NestedConditionsKeepTheirPlaceAndLoopLinesAreSkipped()
+        {
+            var script = string.Join("\n",
+                "NODE(2)",
+                "\t-- greets by mood",
+                "\tif (mood == \"good\") then",
+                "\t\tif (count > 2) then",
+                "\t\t\tSAY(\"Again!\")",
+                "\t\tend",
+                "\t\tcount = 0",
+                "\tend",
+                "\tfor i = 1, 3 do",
+                "\t\tGIVEMONEY(10)",
+                "\tend",
+                "\tlocal reward",
+                "\tSETNEXTDIALOGSTATE(3)");
+
+            var node = new LuaScriptService().Parse(Encoding.ASCII.GetBytes(script)).Nodes.Single();
+
+            Assert.Equal(2, node.Index);
+            var outer = Assert.IsType<LuaConditionCommmand>(node.Components[0]);
+            Assert.Equal(LuaObjectType.String, outer.RightSide.Type);
+            var inner = Assert.IsType<LuaConditionCommmand>(outer.WhenMatchesCompontents[0]);
+            Assert.Equal(">", inner.Operator);
+            Assert.Equal(NcCommandType.SAY, Assert.IsType<LuaNcCommmand>(inner.WhenMatchesCompontents.Single()).Name);
+            Assert.Equal("count", Assert.IsType<LuaVariableAssignmentCommand>(outer.WhenMatchesCompontents[1]).Name);
+            Assert.Equal(new[] { "GIVEMONEY(10)", "local reward =", "SETNEXTDIALOGSTATE(3)" }, node.Components.Skip(1).Select(component => component.Build().Trim()));
         }
     }
 }
