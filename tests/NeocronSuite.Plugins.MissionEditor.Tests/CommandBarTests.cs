@@ -9,10 +9,17 @@ namespace NeocronSuite.Plugins.MissionEditor.Tests
     {
         private readonly Editor editor = Editor.WithNewScript(out _);
         private readonly CommandBarViewModel bar;
+        private readonly CommandBase say;
+        private readonly Answer answer;
 
+        /// <summary>
+        /// Startpoint is selected: a Say and an Answer that follows it.
+        /// </summary>
         public CommandBarTests()
         {
             bar = editor.Get<CommandBarViewModel>();
+            say = SelectedNode.Commands.Single(command => !(command is Answer));
+            answer = SelectedNode.Commands.OfType<Answer>().Single();
         }
 
         private Node SelectedNode => editor.Get<NodeNavigatorViewModel>().SelectedNode;
@@ -39,8 +46,6 @@ namespace NeocronSuite.Plugins.MissionEditor.Tests
         [Fact]
         public void AnswerFollowsTheSelectedSayOrJoinsTheSelectedAnswersSay()
         {
-            var say = SelectedNode.Commands.Single(command => !(command is Answer));
-            var answer = SelectedNode.Commands.OfType<Answer>().Single();
             Assert.False(bar.AddAnswerCommand.CanExecute(null));
 
             editor.SelectCommand(say);
@@ -64,15 +69,15 @@ namespace NeocronSuite.Plugins.MissionEditor.Tests
             editor.SelectNode("New Node");
             Assert.False(bar.AddEnddialogCommand.CanExecute(null));
             bar.AddSayCommand.Execute(null);
-            var say = SelectedNode.Commands.Single();
-            editor.SelectCommand(say);
+            var newSay = SelectedNode.Commands.Single();
+            editor.SelectCommand(newSay);
             Assert.True(bar.AddEnddialogCommand.CanExecute(null));
             var updates = 0;
             bar.AddEnddialogCommand.CanExecuteChanged += (sender, args) => updates++;
 
             bar.AddEnddialogCommand.Execute(null);
 
-            Assert.Same(say, Assert.IsType<Enddialog>(SelectedNode.Commands[1]).ParentCommand);
+            Assert.Same(newSay, Assert.IsType<Enddialog>(SelectedNode.Commands[1]).ParentCommand);
             Assert.Equal(1, updates);
             Assert.False(bar.AddEnddialogCommand.CanExecute(null));
         }
@@ -80,8 +85,6 @@ namespace NeocronSuite.Plugins.MissionEditor.Tests
         [Fact]
         public void DeleteRemovesOnlyACommandThatIsNoParent()
         {
-            var say = SelectedNode.Commands.Single(command => !(command is Answer));
-            var answer = SelectedNode.Commands.OfType<Answer>().Single();
             Assert.False(bar.DeleteCommand.CanExecute(null));
             editor.SelectCommand(say);
             Assert.False(bar.DeleteCommand.CanExecute(null));
