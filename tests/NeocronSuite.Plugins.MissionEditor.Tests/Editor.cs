@@ -33,7 +33,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Tests
             container.ComposeExportedValue<IEventAggregator>(Events);
             foreach (var part in Parts)
             {
-                container.GetExports(part, null, null).Single().Value.ToString();
+                _ = container.GetExports(part, null, null).Single().Value;
             }
         }
 
