@@ -21,20 +21,16 @@ namespace Prism.Mef
 
         protected AggregateCatalog AggregateCatalog { get; private set; }
 
-        protected IModuleCatalog ModuleCatalog { get; private set; }
-
-        protected DependencyObject Shell { get; private set; }
-
         public void Run()
         {
-            ModuleCatalog = CreateModuleCatalog();
+            // No module is loaded from the catalog: the plugin configures none.
+            CreateModuleCatalog();
             AggregateCatalog = new AggregateCatalog();
             ConfigureAggregateCatalog();
             Container = new CompositionContainer(AggregateCatalog);
             ConfigureContainer();
             var regionBehaviors = ConfigureDefaultRegionBehaviors();
-            Shell = CreateShell();
-            CreateRegions(Shell, regionBehaviors);
+            CreateRegions(CreateShell(), regionBehaviors);
             InitializeModules();
         }
 
