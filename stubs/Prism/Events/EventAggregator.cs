@@ -15,16 +15,13 @@ namespace Prism.Events
 
         public TEventType GetEvent<TEventType>() where TEventType : EventBase, new()
         {
-            lock (events)
+            if (!events.TryGetValue(typeof(TEventType), out var existing))
             {
-                if (!events.TryGetValue(typeof(TEventType), out var existing))
-                {
-                    existing = new TEventType();
-                    events.Add(typeof(TEventType), existing);
-                }
-
-                return (TEventType)existing;
+                existing = new TEventType();
+                events.Add(typeof(TEventType), existing);
             }
+
+            return (TEventType)existing;
         }
     }
 

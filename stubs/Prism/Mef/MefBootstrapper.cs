@@ -80,7 +80,7 @@ namespace Prism.Mef
                 }
             }
 
-            foreach (var child in LogicalTreeHelper.GetChildren(element).OfType<DependencyObject>().ToList())
+            foreach (var child in LogicalTreeHelper.GetChildren(element).OfType<DependencyObject>())
             {
                 CreateRegions(child, regionBehaviors);
             }
