@@ -1,3 +1,4 @@
+using System;
 using NeocronSuite.Plugins.MissionEditor.Contracts.Definitions;
 using Xunit;
 
@@ -22,6 +23,18 @@ namespace NeocronSuite.Plugins.MissionEditor.Tests
             dialog.Nodes.Add(target);
 
             Assert.Equal("function DIALOG()\n\n--Start\nNODE(0)\nSAY(\"Hi\")\nANSWER(\"Near\", 4)\nANSWER(\"Far\", 4)\n\n--Target\nNODE(4)\n\n\nend", dialog.Build());
+        }
+
+        [Fact]
+        public void ADetachedCommandLosesItsParentAndQuotesStayInsideTheSaidText()
+        {
+            var say = new Say("Call me \"Boss\"");
+            var answer = new Answer { ParentCommand = say };
+
+            answer.ParentCommand = null;
+
+            Assert.Equal(Guid.Empty, answer.ParentCommandId);
+            Assert.Equal("SAY(\"Call me \\\"Boss\\\"\")", say.Build());
         }
     }
 }

@@ -42,6 +42,13 @@ namespace NeocronSuite.Plugins.MissionEditor.Tests
             editor.Events.GetEvent<LoadMissionRequest>().Publish(file + ".missing");
 
             Assert.Same(mission, editor.Get<DataModel>().Mission);
+
+            // An answer with no target yet does not stop the others' targets from being restored.
+            var withoutTarget = new Answer();
+            mission.Dialog.Nodes[1].Commands.Add(withoutTarget);
+            mission.ReloadNodeReferences();
+            Assert.Same(mission.Dialog.Nodes[1], startpoint.OfType<Answer>().Single().Target);
+            Assert.Null(withoutTarget.Target);
         }
 
         [Fact]

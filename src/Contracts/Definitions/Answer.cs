@@ -29,9 +29,9 @@ namespace NeocronSuite.Plugins.MissionEditor.Contracts.Definitions {
         public override string Label => "Answer\n" + Text;
 
         public override string Build() {
-            // Text is inserted without escaping, so a quote in it ends the string early; no Target
-            // leaves the second argument empty.
-            return $"ANSWER(\"{Text}\", {Target?.Position})";
+            // A quote in Text is escaped so it stays inside the string; no Target leaves the
+            // second argument empty.
+            return $"ANSWER(\"{Text.Replace("\"", "\\\"")}\", {Target?.Position})";
         }
 
         public override string ToString() {

@@ -41,7 +41,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Contracts.Definitions
             get => _X;
             set
             {
-                if (Math.Abs(_X - value) < 0) return;
+                if (Math.Abs(_X - value) < double.Epsilon) return;
                 _X = value;
                 OnPropertyChanged(nameof(X));
             }
@@ -54,7 +54,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Contracts.Definitions
             get => _Y;
             set
             {
-                if (Math.Abs(_Y - value) < 0) return;
+                if (Math.Abs(_Y - value) < double.Epsilon) return;
                 _Y = value;
                 OnPropertyChanged(nameof(Y));
             }
@@ -73,7 +73,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Contracts.Definitions
             {
                 if (_ParentCommand == value) return;
                 _ParentCommand = value;
-                ParentCommandId = value.Identifier;
+                ParentCommandId = value?.Identifier ?? Guid.Empty;
                 OnPropertyChanged(nameof(ParentCommand));
             }
         }

@@ -186,9 +186,9 @@ namespace NeocronSuite.Plugins.MissionEditor.Contracts.Definitions
                 {
                     // Local copy captured by the lambda.
                     var commandReference = command;
-                    // Every target id must match exactly one node; an id with no match, including
-                    // Guid.Empty, makes Single throw.
-                    var targetNode = Dialog.Nodes.Single(n => n.Identiy == commandReference.TargetId);
+                    // An id with no match, Guid.Empty included, leaves no target; an id that two
+                    // nodes share makes SingleOrDefault throw.
+                    var targetNode = Dialog.Nodes.SingleOrDefault(n => n.Identiy == commandReference.TargetId);
                     command.Target = targetNode;
                 }
             }

@@ -33,9 +33,9 @@ namespace NeocronSuite.Plugins.MissionEditor.Contracts.Definitions
 
 
         /// <summary>
-        /// Text goes between the quotes exactly as stored.
+        /// Text goes between the quotes as stored, with each quote escaped.
         /// </summary>
-        public override string Build() => $"SAY(\"{Text}\")";
+        public override string Build() => $"SAY(\"{Text.Replace("\"", "\\\"")}\")";
 
 
         public override string ToString() => "SAY";

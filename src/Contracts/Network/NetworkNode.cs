@@ -79,7 +79,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Contracts.Network
             get { return Command.X; }
             set
             {
-                if (Math.Abs(Command.X - value) < 0)
+                if (Math.Abs(Command.X - value) < double.Epsilon)
                     return;
                 Command.X = value;
                 OnPropertyChanged("X");
@@ -91,7 +91,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Contracts.Network
             get { return Command.Y; }
             set
             {
-                if (Math.Abs(Command.Y - value) < 0)
+                if (Math.Abs(Command.Y - value) < double.Epsilon)
                     return;
                 Command.Y = value;
                 OnPropertyChanged("Y");
