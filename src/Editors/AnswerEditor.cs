@@ -47,8 +47,8 @@ namespace NeocronSuite.Plugins.MissionEditor.Editors
                     return;
                 _SelectedNode = value;
                 // Sets both the id and the reference so the command serialises the id and builds
-                // from the node.
-                command.TargetId = value.Identiy;
+                // from the node; null clears the target.
+                command.TargetId = value?.Identiy ?? Guid.Empty;
                 command.Target = value;
                 OnPropertyChanged("SelectedNode");
             }
@@ -75,10 +75,10 @@ namespace NeocronSuite.Plugins.MissionEditor.Editors
             this.command = command;
             Nodes = new ReadOnlyObservableCollection<Node>(availableNodes);
 
-            // Guid.Empty means no target. Otherwise exactly one node must carry TargetId, or
-            // Single throws.
+            // Guid.Empty means no target. A target node that was deleted leaves the selection
+            // unset too.
             if (command.TargetId != Guid.Empty)
-                SelectedNode = Nodes.Single(node => node.Identiy == command.TargetId);
+                SelectedNode = Nodes.SingleOrDefault(node => node.Identiy == command.TargetId);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.ComponentModel.Composition;
 using System.Linq;
 using NeocronSuite.Plugins.MissionEditor.Contracts.Definitions;
@@ -87,10 +88,16 @@ namespace NeocronSuite.Plugins.MissionEditor.ViewModels
 
         private void OnNodeSelected(Node newSelectedNode)
         {
+            // Only the selected node's commands rebuild the graph, so the previous node's handler
+            // is removed first.
+            if (selectedNode != null) selectedNode.Commands.CollectionChanged -= OnCommandsChanged;
             selectedNode = newSelectedNode;
-            // A handler is added on every selection and never removed, so a node selected before
-            // keeps rebuilding the graph when its commands change.
-            selectedNode.Commands.CollectionChanged += (sender, args) => LoadNetwork();
+            selectedNode.Commands.CollectionChanged += OnCommandsChanged;
+            LoadNetwork();
+        }
+
+        private void OnCommandsChanged(object sender, NotifyCollectionChangedEventArgs args)
+        {
             LoadNetwork();
         }
 

@@ -54,6 +54,42 @@ namespace NeocronSuite.Plugins.MissionEditor.Tests
             answerEditor.Text = "Anything else?";
 
             Assert.Contains("ANSWER(\"Anything else?\", 2)", editor.Get<DataModel>().Mission.Build());
+
+            // The target list clears its selection: the answer keeps no target, and a quote in its text stays inside the string.
+            answerEditor.SelectedNode = null;
+            answerEditor.Text = "Say \"bye\"";
+            Assert.Contains("ANSWER(\"Say \\\"bye\\\"\", )", editor.Get<DataModel>().Mission.Build());
+        }
+
+        [Fact]
+        public void AnswerWhoseTargetNodeWasDeletedOpensWithoutATarget()
+        {
+            var editor = Editor.WithNewScript(out _);
+            var navigator = editor.Get<NodeNavigatorViewModel>();
+            navigator.AddNodeCommand.Execute(null);
+            editor.SelectNode("Endpoint");
+            navigator.DeleteNodeCommand.Execute(null);
+            editor.SelectNode("Startpoint");
+
+            editor.SelectCommand(navigator.SelectedNode.Commands.OfType<Answer>().Single());
+
+            Assert.Null(Assert.IsType<AnswerEditor>(editor.Get<CommandPropertiesViewModel>().CurrentEditor).SelectedNode);
+        }
+
+        [Fact]
+        public void ANodeSelectedAgainRebuildsItsGraphOncePerChange()
+        {
+            var editor = Editor.WithNewScript(out _);
+            var graph = editor.Get<CommandEditorViewModel>();
+            editor.SelectNode("Endpoint");
+            editor.SelectNode("Startpoint");
+            editor.SelectCommand(graph.Network.Nodes[0].Command);
+            var rebuilds = 0;
+            graph.PropertyChanged += (sender, args) => rebuilds += args.PropertyName == nameof(graph.Network) ? 1 : 0;
+
+            editor.Get<CommandBarViewModel>().AddAnswerCommand.Execute(null);
+
+            Assert.Equal(1, rebuilds);
         }
 
         [Fact]
