@@ -170,9 +170,9 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
     }
 
     /// <summary>
-    /// Output is a blank line, then "if (L op R) then", the body one tab deeper, an optional else
-    /// branch and end. Else is written only when WhenNotMatchesCompontents has entries, so an empty
-    /// else disappears on a round trip.
+    /// Output is a blank line, then "if (L op R) then" ("if (L) then" without a right side), the
+    /// body one tab deeper, an optional else branch and end. Else is written only when
+    /// WhenNotMatchesCompontents has entries, so an empty else disappears on a round trip.
     /// </summary>
     public class LuaConditionCommmand : LuaComponent
     {
@@ -206,7 +206,8 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
         {
             var tab = new string('\t', tabDepth);
             var content = Environment.NewLine;
-            content += tab + $"if ({LeftSide.Build()} {Operator} {RightSide.Build()}) then" + Environment.NewLine;
+            var expression = RightSide == null ? LeftSide.Build() : $"{LeftSide.Build()} {Operator} {RightSide.Build()}";
+            content += tab + $"if ({expression}) then" + Environment.NewLine;
 
             foreach (var component in WhenMatchesCompontents)
                 content += component.Build(tabDepth + 1);

@@ -70,7 +70,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
             var accessModifier = line.Extract(string.Empty, " ");
             innerCommand.AccessModifier = accessModifier.Trim().ToLower();
 
-            line = line.Replace(accessModifier, string.Empty);
+            line = line.Substring(accessModifier.Length);
 
             // Only parts[0] and parts[1] are read, so text after a second "=" is dropped. Without
             // any value, Type stays Unknown.
@@ -188,16 +188,17 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
         }
 
         /// <summary>
-        /// Parses "if (left op right) then" from the text between the first "(" and the last ")".
-        /// Example: "a &gt;= 3" gives left "a", operator "&gt;=" and right "3". Returns the index
-        /// of the closing end line.
+        /// Parses "if (left op right) then" from the text between the first "(" and the last ")",
+        /// or "if left op right then" from the text between "if" and "then". Example: "a &gt;= 3"
+        /// gives left "a", operator "&gt;=" and right "3"; "a" alone gives no operator and no right
+        /// side. Returns the index of the closing end line.
         /// </summary>
         private int CreateConditionCompontent(int index, IList<string> lines, List<LuaComponent> luaNode)
         {
             var maxIndex = index;
 
             var ifLine = GetLine(index, lines);
-            var expr = GetContent(ifLine, "(", ")");
+            var expr = ifLine.Substring(2).Trim().StartsWith("(") ? GetContent(ifLine, "(", ")") : ifLine.Extract("if ", " then");
 
             const string EqualOperator = "==";
             const string EqualNotOperator = "~=";
@@ -210,11 +211,11 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
             // and "<=" must stay ahead of ">" and "<". Otherwise ">=" would split on ">" and leave
             // "=" in the right side.
             var exprParts = expr.Split(new[] { EqualNotOperator, EqualOperator, GreaterEqualThanOperator, GreaterThanOperator, LowerEqualThanOperator, LowerThanOperator }, StringSplitOptions.RemoveEmptyEntries);
-            var op = expr.Extract(exprParts[0], exprParts[1]);
+            var op = exprParts.Length > 1 ? expr.Extract(exprParts[0], exprParts[1]) : string.Empty;
             var condition = new LuaConditionCommmand
             {
                 LeftSide = LuaArgument.CreateFromString(exprParts[0].Trim()),
-                RightSide = LuaArgument.CreateFromString(exprParts[1].Trim()),
+                RightSide = exprParts.Length > 1 ? LuaArgument.CreateFromString(exprParts[1].Trim()) : null,
                 Operator = op,
                 RawLine = ifLine
             };
@@ -283,7 +284,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
             if (!elseFound) return maxIndex + 1;
 
             // The else branch starts after the else line. Its lines go to
-            // WhenNotMatchesCompontents.
+            // WhenNotMatchesCompontents, and each consumed line raises maxIndex by one.
             for (var i = maxIndex + 1; i < lines.Count; i++)
             {
                 var line = GetLine(i, lines);
@@ -300,13 +301,29 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
                 if (line.StartsWith("end"))
                     break;
 
+                maxIndex++;
+
+                // ignore comments
+                if (line.Trim().StartsWith("--")) continue;
+
+                // VARIABLE DECLARATION
+                if (line.StartsWith("local ") || line.StartsWith("global "))
+                {
+                    ParseVariableDeclaration(condition.WhenNotMatchesCompontents, lines, i);
+                    continue;
+                }
+
+                // VARIABLE ASSIGNMENT
+                if (line.Contains("="))
+                {
+                    ParseVariableAssignment(condition.WhenNotMatchesCompontents, lines, i);
+                    continue;
+                }
+
                 // create and add command to the node
                 var currentCmd = CreateNcCommand(line);
                 if (currentCmd != null)
-                {
                     condition.WhenNotMatchesCompontents.Add(currentCmd);
-                    maxIndex++;
-                }
             }
 
             return maxIndex + 1;

@@ -94,5 +94,43 @@ namespace NeocronSuite.Plugins.MissionEditor.Tests
             Assert.Equal("count", Assert.IsType<LuaVariableAssignmentCommand>(outer.WhenMatchesCompontents[1]).Name);
             Assert.Equal(new[] { "GIVEMONEY(10)", "local reward =", "SETNEXTDIALOGSTATE(3)" }, node.Components.Skip(1).Select(component => component.Build().Trim()));
         }
+
+        [Fact]
+        public void ConditionsWithoutParenthesesOrOperatorAndWholeElseBranchesAreRead()
+        {
+            var script = string.Join("\n",
+                "function DIALOG()",
+                "NODE(0)",
+                "\tif ready then",
+                "\t\tSAY(\"Go\")",
+                "\telse",
+                "\t\t-- not yet",
+                "\t\tcount = count + 1",
+                "\t\tSAY(\"Wait\")",
+                "\tend",
+                "\tif count >= 3 then",
+                "\t\tENDDIALOG()",
+                "\tend",
+                "end");
+
+            var node = new LuaScriptService().Parse(Encoding.ASCII.GetBytes(script)).Nodes.Single();
+
+            var expected = string.Join(Environment.NewLine,
+                "NODE(0)",
+                "",
+                "\tif (ready) then",
+                "\t\tSAY(\"Go\")",
+                "\telse",
+                "\t\tcount = count + 1",
+                "\t\tSAY(\"Wait\")",
+                "\tend",
+                "",
+                "\tif (count >= 3) then",
+                "\t\tENDDIALOG()",
+                "\tend",
+                "",
+                "");
+            Assert.Equal(expected, node.Build());
+        }
     }
 }
