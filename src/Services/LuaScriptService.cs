@@ -48,7 +48,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
                 }
 
                 // VARIABLE ASSIGNMENT
-                if (line.Contains("=")) ParseVariableAssignment(luaDialog.Components, lines, i);
+                if (line.Split('(')[0].Contains("=")) ParseVariableAssignment(luaDialog.Components, lines, i);
             }
 
             return luaDialog;
@@ -168,7 +168,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
                 }
 
                 // VARIABLE ASSIGNMENT
-                if (line.Contains("="))
+                if (line.Split('(')[0].Contains("="))
                 {
                     ParseVariableAssignment(node.Components, lines, i);
                     continue;
@@ -266,7 +266,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
                 }
 
                 // VARIABLE ASSIGNMENT
-                if (line.Contains("="))
+                if (line.Split('(')[0].Contains("="))
                 {
                     ParseVariableAssignment(condition.WhenMatchesCompontents, lines, i);
                     maxIndex++;
@@ -314,7 +314,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
                 }
 
                 // VARIABLE ASSIGNMENT
-                if (line.Contains("="))
+                if (line.Split('(')[0].Contains("="))
                 {
                     ParseVariableAssignment(condition.WhenNotMatchesCompontents, lines, i);
                     continue;

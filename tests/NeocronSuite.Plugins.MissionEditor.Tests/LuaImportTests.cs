@@ -30,6 +30,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Tests
                 "\tend",
                 "NODE(1)",
                 "\tSAY(\"Have a nice day!\")",
+                "\tSAY(\"Two = two\")",
                 "\tENDDIALOG()",
                 "end");
             var file = Path.GetTempFileName();
@@ -57,6 +58,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Tests
                 "",
                 "\tNODE(1)",
                 "\t\tSAY(\"Have a nice day!\")",
+                "\t\tSAY(\"Two = two\")",
                 "\t\tENDDIALOG()",
                 "",
                 "end",
