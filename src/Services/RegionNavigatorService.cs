@@ -27,14 +27,14 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
             this.regionManager = regionManager;
             // Subscribing in the constructor means the service only reacts to events published
             // after MEF has created it.
-            SubscripeEvents();
+            SubscribeEvents();
         }
 
         /// <summary>
         /// Each handler toggles views already added to named regions; the lookups assume those
         /// regions exist and hold the views under their type's full name.
         /// </summary>
-        private void SubscripeEvents()
+        private void SubscribeEvents()
         {
             eventAggregator.GetEvent<MissionLoaded>().Subscribe(OnMissionLoaded);
             // The payload is ignored; every request flips between the mission details page and the

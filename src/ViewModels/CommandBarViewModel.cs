@@ -24,7 +24,7 @@ namespace NeocronSuite.Plugins.MissionEditor.ViewModels
         public CommandBarViewModel(IEventAggregator eventAggregator)
         {
             this.eventAggregator = eventAggregator;
-            this.SubscripeEvents();
+            this.SubscribeEvents();
             // The event handlers call UpdateAllowedCommands, which uses the commands created here.
             this.InitCommands();
         }
@@ -141,7 +141,7 @@ namespace NeocronSuite.Plugins.MissionEditor.ViewModels
             this.SelectedCommand = command;
         }
 
-        private void SubscripeEvents()
+        private void SubscribeEvents()
         {
             this.eventAggregator.GetEvent<SelectedCommandChanged>().Subscribe(this.OnSelectedCommandChanged);
             this.eventAggregator.GetEvent<NodeSelected>().Subscribe(this.OnNodeSelected);

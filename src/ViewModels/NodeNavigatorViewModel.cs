@@ -46,7 +46,7 @@ namespace NeocronSuite.Plugins.MissionEditor.ViewModels
         public NodeNavigatorViewModel(IEventAggregator eventAggregator)
         {
             this.eventAggregator = eventAggregator;
-            SubscripeEvents();
+            SubscribeEvents();
             InitCommands();
         }
 
@@ -116,7 +116,7 @@ namespace NeocronSuite.Plugins.MissionEditor.ViewModels
             OnNodesChanged();
         }
 
-        private void SubscripeEvents()
+        private void SubscribeEvents()
         {
             eventAggregator.GetEvent<MissionLoaded>().Subscribe(OnMissionLoaded);
         }

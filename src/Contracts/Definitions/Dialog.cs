@@ -20,14 +20,14 @@ namespace NeocronSuite.Plugins.MissionEditor.Contracts.Definitions
         {
             // Targets must be resolved before nodes build, since target commands depend on Target
             // being set.
-            PrepareTragetCommands();
+            PrepareTargetCommands();
             var str = "function DIALOG()\n\n";
             str = Nodes.Aggregate(str, (current, node) => current + node.Build() + "\n");
             str += "\nend";
             return str;
         }
 
-        private void PrepareTragetCommands()
+        private void PrepareTargetCommands()
         {
             foreach (var node in Nodes)
             {

@@ -21,7 +21,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Models.Repository
         public DataModel(IEventAggregator eventAggregator)
         {
             this.eventAggregator = eventAggregator;
-            SubscripeEvents();
+            SubscribeEvents();
             // The dialog field is created after subscribing; the handler only touches Mission, so
             // this order does not matter.
             dialog = new Dialog();
@@ -39,7 +39,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Models.Repository
             Mission = mission;
         }
 
-        private void SubscripeEvents()
+        private void SubscribeEvents()
         {
             eventAggregator.GetEvent<MissionLoaded>().Subscribe(OnMissionLoaded);
         }
