@@ -6,9 +6,9 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
     /// XmlSerializer needs every concrete subclass listed here to read and write LuaComponent-typed
     /// members. Any new subclass needs its own entry.
     /// </summary>
-    [XmlInclude(typeof(LuaConditionCommmand))]
+    [XmlInclude(typeof(LuaConditionCommand))]
     [XmlInclude(typeof(LuaArgument))]
-    [XmlInclude(typeof(LuaNcCommmand))]
+    [XmlInclude(typeof(LuaNcCommand))]
     [XmlInclude(typeof(LuaVariableDeclarationCommand))]
     [XmlInclude(typeof(LuaVariableAssignmentCommand))]
     public abstract class LuaComponent

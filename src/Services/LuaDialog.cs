@@ -74,13 +74,13 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
     /// Written as Name(args) using the enum name. An unrecognised source name therefore comes back
     /// as the default enum name.
     /// </summary>
-    public class LuaNcCommmand : LuaComponent
+    public class LuaNcCommand : LuaComponent
     {
         public List<LuaArgument> Arguments { get; set; }
 
         public NcCommandType Name { get; set; }
 
-        public LuaNcCommmand()
+        public LuaNcCommand()
         {
             ComponentType = Component.NcCommand;
             Arguments = new List<LuaArgument>();
@@ -172,9 +172,9 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
     /// <summary>
     /// Output is a blank line, then "if (L op R) then" ("if (L) then" without a right side), the
     /// body one tab deeper, an optional else branch and end. Else is written only when
-    /// WhenNotMatchesCompontents has entries, so an empty else disappears on a round trip.
+    /// WhenNotMatchesComponents has entries, so an empty else disappears on a round trip.
     /// </summary>
-    public class LuaConditionCommmand : LuaComponent
+    public class LuaConditionCommand : LuaComponent
     {
         public const string EqualOperator = "==";
         public const string EqualNotOperator = "~=";
@@ -191,14 +191,14 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
 
         public LuaArgument RightSide { get; set; }
 
-        public List<LuaComponent> WhenMatchesCompontents { get; set; }
+        public List<LuaComponent> WhenMatchesComponents { get; set; }
 
-        public List<LuaComponent> WhenNotMatchesCompontents { get; set; }
+        public List<LuaComponent> WhenNotMatchesComponents { get; set; }
 
-        public LuaConditionCommmand()
+        public LuaConditionCommand()
         {
-            WhenMatchesCompontents = new List<LuaComponent>();
-            WhenNotMatchesCompontents = new List<LuaComponent>();
+            WhenMatchesComponents = new List<LuaComponent>();
+            WhenNotMatchesComponents = new List<LuaComponent>();
             ComponentType = Component.Condition;
         }
 
@@ -209,13 +209,13 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
             var expression = RightSide == null ? LeftSide.Build() : $"{LeftSide.Build()} {Operator} {RightSide.Build()}";
             content += tab + $"if ({expression}) then" + Environment.NewLine;
 
-            foreach (var component in WhenMatchesCompontents)
+            foreach (var component in WhenMatchesComponents)
                 content += component.Build(tabDepth + 1);
 
-            if (WhenNotMatchesCompontents.Any())
+            if (WhenNotMatchesComponents.Any())
             {
                 content += tab + "else" + Environment.NewLine;
-                foreach (var component in WhenNotMatchesCompontents)
+                foreach (var component in WhenNotMatchesComponents)
                     content += component.Build(tabDepth + 1);
             }
 

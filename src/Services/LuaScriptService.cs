@@ -150,7 +150,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
                 if (line.ToLower().StartsWith("if"))
                 {
                     // add if-condition command to the newly created lua file
-                    i = CreateConditionCompontent(i, lines, node.Components);
+                    i = CreateConditionComponent(i, lines, node.Components);
                     // The condition parser returns its closing end line, and the loop increment
                     // steps past it.
                     continue;
@@ -178,9 +178,9 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
                 if (line.StartsWith("NODE")) return i - 1;
 
                 // create and add command to the node
-                var currentLine = CreateNcCommand(line);
-                if (currentLine != null)
-                    node.Components.Add(currentLine);
+                var currentCmd = CreateNcCommand(line);
+                if (currentCmd != null)
+                    node.Components.Add(currentCmd);
             }
 
             // Reached only at end of input.
@@ -193,7 +193,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
         /// gives left "a", operator "&gt;=" and right "3"; "a" alone gives no operator and no right
         /// side. Returns the index of the closing end line.
         /// </summary>
-        private int CreateConditionCompontent(int index, IList<string> lines, List<LuaComponent> luaNode)
+        private int CreateConditionComponent(int index, IList<string> lines, List<LuaComponent> components)
         {
             var maxIndex = index;
 
@@ -212,7 +212,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
             // "=" in the right side.
             var exprParts = expr.Split(new[] { EqualNotOperator, EqualOperator, GreaterEqualThanOperator, GreaterThanOperator, LowerEqualThanOperator, LowerThanOperator }, StringSplitOptions.RemoveEmptyEntries);
             var op = exprParts.Length > 1 ? expr.Extract(exprParts[0], exprParts[1]) : string.Empty;
-            var condition = new LuaConditionCommmand
+            var condition = new LuaConditionCommand
             {
                 LeftSide = LuaArgument.CreateFromString(exprParts[0].Trim()),
                 RightSide = exprParts.Length > 1 ? LuaArgument.CreateFromString(exprParts[1].Trim()) : null,
@@ -220,7 +220,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
                 RawLine = ifLine
             };
 
-            luaNode.Add(condition);
+            components.Add(condition);
 
             // iterate condition content - start from next line after if
             var elseFound = false;
@@ -243,7 +243,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
                 // break lines containing if-condition down into lines excluding the if-condition lines
                 if (line.ToLower().StartsWith("if"))
                 {
-                    i = CreateConditionCompontent(i, lines, condition.WhenMatchesCompontents);
+                    i = CreateConditionComponent(i, lines, condition.WhenMatchesComponents);
                     // A nested if leaves maxIndex on its own end line, which this block treats as
                     // consumed.
                     maxIndex = i;
@@ -260,7 +260,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
                 // VARIABLE DECLARATION
                 if (line.StartsWith("local ") || line.StartsWith("global "))
                 {
-                    ParseVariableDeclaration(condition.WhenMatchesCompontents, lines, i);
+                    ParseVariableDeclaration(condition.WhenMatchesComponents, lines, i);
                     maxIndex++;
                     continue;
                 }
@@ -268,7 +268,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
                 // VARIABLE ASSIGNMENT
                 if (line.Split('(')[0].Contains("="))
                 {
-                    ParseVariableAssignment(condition.WhenMatchesCompontents, lines, i);
+                    ParseVariableAssignment(condition.WhenMatchesComponents, lines, i);
                     maxIndex++;
                     continue;
                 }
@@ -278,13 +278,13 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
                 // create and add command to the node
                 var currentCmd = CreateNcCommand(line);
                 if (currentCmd != null)
-                    condition.WhenMatchesCompontents.Add(currentCmd);
+                    condition.WhenMatchesComponents.Add(currentCmd);
             }
 
             if (!elseFound) return maxIndex + 1;
 
             // The else branch starts after the else line. Its lines go to
-            // WhenNotMatchesCompontents, and each consumed line raises maxIndex by one.
+            // WhenNotMatchesComponents, and each consumed line raises maxIndex by one.
             for (var i = maxIndex + 1; i < lines.Count; i++)
             {
                 var line = GetLine(i, lines);
@@ -293,7 +293,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
                 if (line.ToLower().StartsWith("if"))
                 {
                     // add if-condition command to the newly created lua file
-                    i = CreateConditionCompontent(i, lines, condition.WhenNotMatchesCompontents);
+                    i = CreateConditionComponent(i, lines, condition.WhenNotMatchesComponents);
                     maxIndex = i;
                     continue;
                 }
@@ -309,21 +309,21 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
                 // VARIABLE DECLARATION
                 if (line.StartsWith("local ") || line.StartsWith("global "))
                 {
-                    ParseVariableDeclaration(condition.WhenNotMatchesCompontents, lines, i);
+                    ParseVariableDeclaration(condition.WhenNotMatchesComponents, lines, i);
                     continue;
                 }
 
                 // VARIABLE ASSIGNMENT
                 if (line.Split('(')[0].Contains("="))
                 {
-                    ParseVariableAssignment(condition.WhenNotMatchesCompontents, lines, i);
+                    ParseVariableAssignment(condition.WhenNotMatchesComponents, lines, i);
                     continue;
                 }
 
                 // create and add command to the node
                 var currentCmd = CreateNcCommand(line);
                 if (currentCmd != null)
-                    condition.WhenNotMatchesCompontents.Add(currentCmd);
+                    condition.WhenNotMatchesComponents.Add(currentCmd);
             }
 
             return maxIndex + 1;
@@ -352,7 +352,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
         /// The command name is the text before "(". If TryParse fails, Name keeps the default
         /// NcCommandType value.
         /// </summary>
-        private static LuaNcCommmand CreateNcCommand(string line)
+        private static LuaNcCommand CreateNcCommand(string line)
         {
             var cmd = line.Extract(string.Empty, "(");
 
@@ -360,7 +360,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
 
             NcCommandType name;
             Enum.TryParse(cmd, out name);
-            var newCmd = new LuaNcCommmand { Name = name, RawLine = line };
+            var newCmd = new LuaNcCommand { Name = name, RawLine = line };
 
             var param = GetContent(line, "(", ")");
 

@@ -88,12 +88,12 @@ namespace NeocronSuite.Plugins.MissionEditor.Tests
             var node = new LuaScriptService().Parse(Encoding.ASCII.GetBytes(script)).Nodes.Single();
 
             Assert.Equal(2, node.Index);
-            var outer = Assert.IsType<LuaConditionCommmand>(node.Components[0]);
+            var outer = Assert.IsType<LuaConditionCommand>(node.Components[0]);
             Assert.Equal(LuaObjectType.String, outer.RightSide.Type);
-            var inner = Assert.IsType<LuaConditionCommmand>(outer.WhenMatchesCompontents[0]);
+            var inner = Assert.IsType<LuaConditionCommand>(outer.WhenMatchesComponents[0]);
             Assert.Equal(">", inner.Operator);
-            Assert.Equal(NcCommandType.SAY, Assert.IsType<LuaNcCommmand>(inner.WhenMatchesCompontents.Single()).Name);
-            Assert.Equal("count", Assert.IsType<LuaVariableAssignmentCommand>(outer.WhenMatchesCompontents[1]).Name);
+            Assert.Equal(NcCommandType.SAY, Assert.IsType<LuaNcCommand>(inner.WhenMatchesComponents.Single()).Name);
+            Assert.Equal("count", Assert.IsType<LuaVariableAssignmentCommand>(outer.WhenMatchesComponents[1]).Name);
             Assert.Equal(new[] { "GIVEMONEY(10)", "local reward =", "SETNEXTDIALOGSTATE(3)" }, node.Components.Skip(1).Select(component => component.Build().Trim()));
         }
 
