@@ -17,7 +17,7 @@ namespace NeocronSuite.Plugins.MissionEditor.ViewModels
         private readonly IEventAggregator eventAggregator;
         private readonly MissionLoadAndSavingService missionLoadAndSavingService;
 
-        public DelegateCommand GenereateScriptCommand { get; private set; }
+        public DelegateCommand GenerateScriptCommand { get; private set; }
 
         public DelegateCommand SaveCommand { get; private set; }
 
@@ -31,7 +31,7 @@ namespace NeocronSuite.Plugins.MissionEditor.ViewModels
             InitCommands();
         }
 
-        private void GenereateScript()
+        private void GenerateScript()
         {
             var saveFileDialog = new SaveFileDialog
             {
@@ -54,7 +54,7 @@ namespace NeocronSuite.Plugins.MissionEditor.ViewModels
         private void InitCommands()
         {
             SaveCommand = new DelegateCommand(Save);
-            GenereateScriptCommand = new DelegateCommand(GenereateScript);
+            GenerateScriptCommand = new DelegateCommand(GenerateScript);
             CloseFileCommand = new DelegateCommand(CloseFile);
         }
 
