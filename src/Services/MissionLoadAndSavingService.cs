@@ -82,15 +82,15 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
             };
 
             // STARTPOINT NODE
-            var test1 = new Node { Name = "Startpoint", Position = 0 };
+            var startNode = new Node { Name = "Startpoint", Position = 0 };
             var say = new Say("Hello %PLAYER_NAME()!")
             {
                 X = 19.0,
                 Y = 25.0
             };
 
-            var test2 = new Node { Name = "Endpoint", Position = 1 };
-            var answer = new Answer("Hello NPC!", test2)
+            var endNode = new Node { Name = "Endpoint", Position = 1 };
+            var answer = new Answer("Hello NPC!", endNode)
             {
                 X = 150.0,
                 Y = 25.0
@@ -99,8 +99,8 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
             // ParentCommandId.
             answer.ParentCommand = say;
 
-            test1.Commands.Add(say);
-            test1.Commands.Add(answer);
+            startNode.Commands.Add(say);
+            startNode.Commands.Add(answer);
 
             // END NODE
             var endSay = new Say("Have a nice day!")
@@ -116,11 +116,11 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
             };
             enddialog.ParentCommand = endSay;
 
-            test2.Commands.Add(endSay);
-            test2.Commands.Add(enddialog);
+            endNode.Commands.Add(endSay);
+            endNode.Commands.Add(enddialog);
 
-            mission.Dialog.Nodes.Add(test1);
-            mission.Dialog.Nodes.Add(test2);
+            mission.Dialog.Nodes.Add(startNode);
+            mission.Dialog.Nodes.Add(endNode);
 
             return mission;
         }
@@ -195,13 +195,13 @@ namespace NeocronSuite.Plugins.MissionEditor.Services
         {
             // Parents are looked up across all nodes. Single throws if an id matches no command or
             // more than one.
-            var queryable = currentMission.Dialog.Nodes.SelectMany(node => node.Commands).ToArray();
+            var commands = currentMission.Dialog.Nodes.SelectMany(node => node.Commands).ToArray();
 
-            foreach (var commandBase in queryable)
+            foreach (var commandBase in commands)
             {
                 if (commandBase.ParentCommandId != Guid.Empty)
                     commandBase.ParentCommand =
-                        queryable.Single(command => command.Identifier == commandBase.ParentCommandId);
+                        commands.Single(command => command.Identifier == commandBase.ParentCommandId);
             }
         }
         /// <summary>
