@@ -67,8 +67,7 @@ namespace NeocronSuite.Plugins.MissionEditor.ViewModels
 
             foreach (var command in selectedNode.Commands)
             {
-                var netWorkNode = new NetworkNode(command);
-                Network.Nodes.Add(netWorkNode);
+                Network.Nodes.Add(new NetworkNode(command));
             }
 
             // Connections are built only after all graph nodes exist, so a parent listed after its

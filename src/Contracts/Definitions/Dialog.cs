@@ -31,12 +31,12 @@ namespace NeocronSuite.Plugins.MissionEditor.Contracts.Definitions
         {
             foreach (var node in Nodes)
             {
-                foreach (var command in node.Commands.Where(command => command is ITargetNodeCommand))
+                foreach (var command in node.Commands.OfType<ITargetNodeCommand>())
                 {
                     // An empty TargetId means no target is set. Any other id must match exactly
                     // one node, or Single throws.
-                    if (((ITargetNodeCommand)command).TargetId == System.Guid.Empty) continue;
-                    ((ITargetNodeCommand)command).Target = Nodes.Single(n => n.Identiy == ((ITargetNodeCommand)command).TargetId);
+                    if (command.TargetId == System.Guid.Empty) continue;
+                    command.Target = Nodes.Single(n => n.Identiy == command.TargetId);
                 }
             }
         }

@@ -6,7 +6,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Contracts.Definitions
         /// <summary>
         /// Takes no arguments, so the script line is always the same.
         /// </summary>
-        public override string Build() => $"ENDDIALOG()";
+        public override string Build() => "ENDDIALOG()";
 
 
         public override string ToString() => "ENDDIALOG";

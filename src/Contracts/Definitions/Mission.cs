@@ -162,7 +162,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Contracts.Definitions
         /// or this throws.
         /// </summary>
         public string Build() {
-            return string.Empty + "--************************\n"
+            return "--************************\n"
                    + "--title: " + Title + "\n"
                    + string.Format("--version: {0}\n", VersionNumber)
                    + "--author: " + Author + "\n"
@@ -181,14 +181,11 @@ namespace NeocronSuite.Plugins.MissionEditor.Contracts.Definitions
         {
             foreach (var node in Dialog.Nodes)
             {
-                // Cast is safe because the Where keeps only ITargetNodeCommand items.
-                foreach (var command in node.Commands.Where(cmd => cmd is ITargetNodeCommand).Cast<ITargetNodeCommand>())
+                foreach (var command in node.Commands.OfType<ITargetNodeCommand>())
                 {
-                    // Local copy captured by the lambda.
-                    var commandReference = command;
                     // An id with no match, Guid.Empty included, leaves no target; an id that two
                     // nodes share makes SingleOrDefault throw.
-                    var targetNode = Dialog.Nodes.SingleOrDefault(n => n.Identiy == commandReference.TargetId);
+                    var targetNode = Dialog.Nodes.SingleOrDefault(n => n.Identiy == command.TargetId);
                     command.Target = targetNode;
                 }
             }

@@ -100,14 +100,14 @@ namespace NeocronSuite.Plugins.MissionEditor.Contracts.Network
 
         private void ConstructName()
         {
-            if (Command is Answer)
+            if (Command is Answer answer)
             {
                 // Answer is checked before Say because Answer derives from Say.
-                Name = "Answer\n" + ((Answer)Command).Text;
+                Name = "Answer\n" + answer.Text;
             }
-            else if (Command is Say)
+            else if (Command is Say say)
             {
-                Name = "Say\n" + ((Say)Command).Text;
+                Name = "Say\n" + say.Text;
             }
             else
             {

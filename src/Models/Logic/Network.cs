@@ -1,6 +1,5 @@
 namespace NeocronSuite.Plugins.MissionEditor.Models.Logic
 {
-    using System;
     using Assets.VisualScriptingControl.Utils;
     using Prism.Mvvm;
 
@@ -21,7 +20,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Models.Logic
                     connections = new ImpObservableCollection<Connection>();
                     // The removal handler is wired only here, so every connection removed from
                     // this collection is detached from both connectors.
-                    connections.ItemsRemoved += new EventHandler<CollectionItemsChangedEventArgs>(connections_ItemsRemoved);
+                    connections.ItemsRemoved += connections_ItemsRemoved;
                 }
 
                 return connections;
