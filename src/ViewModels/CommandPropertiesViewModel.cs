@@ -43,7 +43,7 @@ namespace NeocronSuite.Plugins.MissionEditor.ViewModels
         }
 
         /// <summary>
-        /// Answer gets the mission's node list, presumably so it can refer to nodes; a null command
+        /// Answer gets the mission's node list to pick its target node from; a null command
         /// or any other command type falls to NoEditor, so CurrentEditor is never left null after a
         /// selection.
         /// </summary>
@@ -79,7 +79,7 @@ namespace NeocronSuite.Plugins.MissionEditor.ViewModels
         /// Keeps the node collection itself, so an Answer editor opened later sees nodes added or
         /// removed since the load.
         /// </summary>
-        private void OnMissionLoaded(Contracts.Definitions.Mission mission)
+        private void OnMissionLoaded(Mission mission)
         {
             nodeList = mission.Dialog.Nodes;
         }

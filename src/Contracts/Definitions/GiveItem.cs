@@ -1,7 +1,5 @@
 namespace NeocronSuite.Plugins.MissionEditor.Contracts.Definitions
 {
-    using NeocronSuite.Plugins.MissionEditor.Contracts.Definitions;
-
     /// <summary>
     /// Command that gives an item by id.
     /// </summary>

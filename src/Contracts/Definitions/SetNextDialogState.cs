@@ -3,10 +3,7 @@ namespace NeocronSuite.Plugins.MissionEditor.Contracts.Definitions
     using System;
     using System.Xml.Serialization;
 
-    using NeocronSuite.Plugins.MissionEditor.Contracts.Definitions;
     using NeocronSuite.Plugins.MissionEditor.Models.Logic;
-
-    using Prism.Mvvm;
 
     /// <summary>
     /// Command that jumps the dialog to a target node.
@@ -33,8 +30,8 @@ namespace NeocronSuite.Plugins.MissionEditor.Contracts.Definitions
         public SetNextDialogState()
         {
             OutputConnector = new Connector();
-            // A fresh guid matches no node until a target is set, so ReloadNodeReferences would
-            // throw on it.
+            // A fresh guid matches no node until a target is set, so Dialog.Build would throw on
+            // it.
             TargetId = Guid.NewGuid();
         }
 
